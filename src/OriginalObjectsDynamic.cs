@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no members; it serves only as an attachable component type.
+/// </summary>
+public class OriginalObjectsDynamic : MonoBehaviour {
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[ System.Serializable  ]
+public class scriptFinalTrenchMusic : UnityEngine.MonoBehaviour {
+    
+    public void Main (){
+    }
+}

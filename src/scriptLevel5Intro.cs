@@ -1,0 +1,26 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Intro card that blinks and loads level 5 after six seconds.
+/// </summary>
+public class scriptLevel5Intro : MonoBehaviour
+{
+
+	// Use this for initialization
+	public IEnumerator Start ()
+	{
+		yield return new WaitForSeconds(6);
+		        Application.LoadLevel("Level5");
+	}
+
+	public void OnGUI()
+	{		 
+		GUI.color = Color.white;
+		// Visible for the first half of each second.
+		if (Time.time % 1 < 0.5f)
+			GUI.Label (new Rect (Screen.width / 2 -100, Screen.height / 2 - 90, 400, 45), "Level 5 Intro");
+	}
+	
+
+}

@@ -1,0 +1,98 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class scriptPauseMenu : MonoBehaviour
+{
+    public Font font;
+    private string MissionName;
+    public Texture2D SoundIconOn;
+    public Texture2D SoundIconOff;
+    public Texture2D SoundIcon;
+
+    public scriptPauseMenu()
+    {
+        this.MissionName = "Mission Name";
+    }
+
+    /// <summary>
+    /// Runs on every GUI event. The title comes from the loaded level name, and any level not
+    /// listed keeps the previous or default title.
+    /// </summary>
+    public virtual void OnGUI()
+    {
+        bool flag = true;
+        GUI.skin.font = this.font;
+        if (Application.loadedLevelName == "Level1")
+        {
+            this.MissionName = "DEFLECTION TOWERS";
+        }
+        if (Application.loadedLevelName == "Level2")
+        {
+            this.MissionName = "DESTROY TIE SQUADRON";
+        }
+        if (Application.loadedLevelName == "Level3")
+        {
+            this.MissionName = "PROTECT THE Y-WINGS";
+        }
+        if (Application.loadedLevelName == "Level4")
+        {
+            this.MissionName = "THE TRENCH";
+        }
+        if (Application.loadedLevelName == "Level5")
+        {
+            this.MissionName = "DESTROY THE DEATHSTAR";
+        }
+        GUI.color = Color.yellow;
+        GUI.Label(new Rect(((float)(Screen.width / 2)) - 150f, (float)10, (float)600, (float)40), this.MissionName);
+        GUI.color = Color.white;
+        // The group is offset so the 400x350 box sits centred on screen. Button positions below
+        // are relative to this group.
+        GUI.BeginGroup(new Rect(((float)(Screen.width / 2)) - 200f, ((float)(Screen.height / 2)) - 175f, ((float)Screen.width) / 1.5f, ((float)Screen.height) / 1.5f));
+        GUI.Box(new Rect((float)0, (float)0, (float)400, (float)350), string.Empty);
+        // The icon is read from the shared muted flag each frame, so it stays correct if sound was
+        // toggled elsewhere.
+        if (scriptMainMenu.muted == flag)
+        {
+            this.SoundIcon = this.SoundIconOff;
+        }
+        else
+        {
+            this.SoundIcon = this.SoundIconOn;
+        }
+        // Volume and the shared flag are always changed together so they never disagree.
+        if (GUI.Button(new Rect((float)168, (float)20, (float)64, (float)64), this.SoundIcon))
+        {
+            if (!scriptMainMenu.muted)
+            {
+                AudioListener.volume = (float)0;
+                scriptMainMenu.muted = true;
+            }
+            else
+            {
+                AudioListener.volume = (float)1;
+                scriptMainMenu.muted = false;
+            }
+        }
+        if (GUI.Button(new Rect((float)50, (float)107, (float)300, (float)45), "Resume"))
+        {
+            Time.timeScale = (float)1;
+            AudioListener.pause = false;
+            scriptPause.pause = false;
+            this.gameObject.SetActiveRecursively(false);
+        }
+        if (GUI.Button(new Rect((float)50, (float)207, (float)300, (float)45), "Quit"))
+        {
+            Application.LoadLevel("ScreenMainMenu");
+            // Time scale and listener pause are global and outlast the level load, so they are
+            // reset here as well.
+            Time.timeScale = (float)1;
+            AudioListener.pause = false;
+            scriptPause.pause = false;
+            this.gameObject.SetActiveRecursively(false);
+        }
+        GUI.EndGroup();
+    }
+
+    public virtual void Main() {}
+}

@@ -1,0 +1,36 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class scriptPortDistance : MonoBehaviour
+{
+    private float dist;
+    public Font font;
+
+    public scriptPortDistance() {}
+
+    public virtual void Start() {}
+
+    /// <summary>
+    /// When no object tagged ExhaustPort exists, the last distance is kept, so the readout freezes
+    /// rather than dropping to zero.
+    /// </summary>
+    public virtual void Update()
+    {
+        GameObject obj2 = GameObject.FindWithTag("ExhaustPort");
+        if (obj2)
+        {
+            this.dist = Vector3.Distance(this.transform.position, obj2.transform.position);
+        }
+    }
+
+    public virtual void OnGUI()
+    {
+        GUI.skin.font = this.font;
+        GUI.color = Color.red;
+        GUI.Label(new Rect((float)((Screen.width / 2) - 135), (float)25, (float)300, (float)60), string.Empty + this.dist);
+    }
+
+    public virtual void Main() {}
+}

@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class scriptTrenchBarBack : MonoBehaviour
+{
+    public float reset;
+    public Transform TTransform;
+
+    public scriptTrenchBarBack()
+    {
+        this.reset = 0.05f;
+    }
+
+    public virtual void Awake()
+    {
+        this.TTransform = this.transform;
+    }
+
+    public virtual void Update()
+    {
+        // Uses frame time rather than fixed time, unlike the trench segments.
+        this.TTransform.Translate(Vector3.back * Time.deltaTime * 20f);
+        if (this.TTransform.position.z <= -36f)
+        {
+            this.ResetTrenchTurret();
+        }
+        // Adds 100 to the score when z equals -1 while the trench player is alive.
+        if ((this.TTransform.position.z == -1f) && scriptXwingTrench.playerAlive)
+        {
+            int num = SceneManager.score + 100;
+            SceneManager.score = num;
+        }
+    }
+
+    /// <summary>
+    /// Past -36, each frame rolls 0 to 10. With reset 0.05 that is about a 0.5% chance per frame to
+    /// jump to z 80. With reset 0 it never returns.
+    /// </summary>
+    public virtual void ResetTrenchTurret()
+    {
+        float num2 = UnityEngine.Random.Range((float)0, 10f);
+        if (num2 <= this.reset)
+        {
+            float num = 80f;
+            Vector3 position = this.TTransform.position;
+            position.z = num;
+            this.TTransform.position = position;
+        }
+    }
+
+    public virtual void Main() {}
+}

@@ -1,0 +1,54 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class scriptTrenchBarForward : MonoBehaviour
+{
+    public float reset;
+    public Transform TTransform;
+
+    public scriptTrenchBarForward()
+    {
+        this.reset = 0.05f;
+    }
+
+    public virtual void Awake()
+    {
+        this.TTransform = this.transform;
+    }
+
+    public virtual void Update()
+    {
+        // Moves along local forward at 20 units a second. The reset check uses world z, so the
+        // object's rotation decides which way that is.
+        this.TTransform.Translate(Vector3.forward * Time.deltaTime * 20f);
+        if (this.TTransform.position.z <= -36f)
+        {
+            this.ResetTrenchTurret();
+        }
+        // Adds 100 to the score when z equals -1 while the trench player is alive.
+        if ((this.TTransform.position.z == -1f) && scriptXwingTrench.playerAlive)
+        {
+            int num = SceneManager.score + 100;
+            SceneManager.score = num;
+        }
+    }
+
+    /// <summary>
+    /// Past -36, each frame has a reset-in-10 chance to jump to z 84, which is 0.5% with the
+    /// default. With 0 it never returns.
+    /// </summary>
+    public virtual void ResetTrenchTurret()
+    {
+        float num2 = UnityEngine.Random.Range((float)0, 10f);
+        if (num2 <= this.reset)
+        {
+            float num = 84f;
+            Vector3 position = this.TTransform.position;
+            position.z = num;
+            this.TTransform.position = position;
+        }
+    }
+
+    public virtual void Main() {}
+}
