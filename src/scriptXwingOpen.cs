@@ -405,7 +405,7 @@ public class scriptXwingOpen : MonoBehaviour
 	/// Death handler. It hides the ship, turns the glows off and marks the player dead. Update then
 	/// starts the respawn countdown.
 	/// </summary>
-	void ResetXwing()
+	public void ResetXwing()
     {
 		  // The wreck, explosion sound and mute happen only when a death effect is assigned. The
 		  // glow and renderer changes always run.
