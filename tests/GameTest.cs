@@ -1,0 +1,78 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from an empty scene and a new run, places what its level would hold, and fails
+/// if a script threw.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	protected GameTest(string level = "")
+	{
+		Engine.Reset(level);
+		SceneManager.lives = 5; SceneManager.shield = 200; SceneManager.score = SceneManager.ties = SceneManager.turrets = 0;
+		SceneManager.totalScore = SceneManager.totalTies = SceneManager.totalTurrets = SceneManager.totalTime = 0;
+		SceneManager.gameOver = false;
+		scriptXwingOpen.playerAlive = scriptXwingTrench.playerAlive = true;
+		scriptMainMenu.muted = scriptPause.pause = false;
+	}
+
+	public void Dispose() => Assert.Empty(Engine.Errors);
+
+	protected static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged", float radius = 0, GameObject prefabOf = null)
+	{
+		GameObject o = prefabOf == null ? new GameObject(name) : Engine.Prefab(name);
+		o.tag = tag;
+		o.transform.position = new Vector3(x, y, z);
+		if (radius > 0) o.AddComponent<Collider>().radius = radius;
+		return o;
+	}
+
+	/// <summary>An object in the scene with the script, its fields set by the caller before the first frame.</summary>
+	protected static T Place<T>(string tag = "Untagged", float x = 0, float y = 0, float z = 0, float radius = 0) where T : Component =>
+		Obj(typeof(T).Name, x, y, z, tag, radius).AddComponent<T>();
+
+	protected static T Prefab<T>(string name, string tag = "Untagged", float radius = 0) where T : Component =>
+		Obj(name, tag: tag, radius: radius, prefabOf: new GameObject()).AddComponent<T>();
+
+	protected static Transform Child(GameObject parent, string name, float x, float y, float z)
+	{
+		Transform t = new GameObject(name).transform;
+		t.parent = parent.transform;
+		t.localPosition = new Vector3(x, y, z);
+		return t;
+	}
+
+	protected static AudioClip Clip(string name) => new AudioClip { name = name };
+	protected static Texture2D Tex(string name) => new Texture2D { name = name };
+
+	/// <summary>A touch pad whose screen rect is the given pixels from the bottom left.</summary>
+	protected static Joystick Pad(float x, float y, float size = 200)
+	{
+		Joystick pad = Place<Joystick>();
+		pad.gameObject.AddComponent<GUITexture>().pixelInset = new Rect(x, y, size, size);
+		return pad;
+	}
+
+	protected static SceneManager Manager()
+	{
+		SceneManager m = Place<SceneManager>();
+		m.r2Alarm = Clip("alarm");
+		m.r2Scream = Clip("scream");
+		return m;
+	}
+
+	protected static void Run(float seconds) => Engine.Run(seconds);
+	protected static string[] Texts => GUI.drawn.Select(d => d.text ?? d.image).ToArray();
+	protected static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
+
+	protected static string LevelAfter(float seconds)
+	{
+		Run(seconds);
+		return Application.loadedLevelName;
+	}
+}
