@@ -23,9 +23,9 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose() => Assert.Empty(Engine.Errors);
 
-	protected static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged", float radius = 0, GameObject prefabOf = null)
+	protected static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged", float radius = 0, bool prefab = false)
 	{
-		GameObject o = prefabOf == null ? new GameObject(name) : Engine.Prefab(name);
+		GameObject o = prefab ? Engine.Prefab(name) : new GameObject(name);
 		o.tag = tag;
 		o.transform.position = new Vector3(x, y, z);
 		if (radius > 0) o.AddComponent<Collider>().radius = radius;
@@ -36,8 +36,11 @@ public abstract class GameTest : IDisposable
 	protected static T Place<T>(string tag = "Untagged", float x = 0, float y = 0, float z = 0, float radius = 0) where T : Component =>
 		Obj(typeof(T).Name, x, y, z, tag, radius).AddComponent<T>();
 
+	protected static GameObject Prefab(string name, string tag = "Untagged", float radius = 0) =>
+		Obj(name, tag: tag, radius: radius, prefab: true);
+
 	protected static T Prefab<T>(string name, string tag = "Untagged", float radius = 0) where T : Component =>
-		Obj(name, tag: tag, radius: radius, prefabOf: new GameObject()).AddComponent<T>();
+		Prefab(name, tag, radius).AddComponent<T>();
 
 	protected static Transform Child(GameObject parent, string name, float x, float y, float z)
 	{
