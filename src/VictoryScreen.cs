@@ -17,8 +17,8 @@ public class VictoryScreen : MonoBehaviour
         // On an 800x600 screen the group starts at (300, 200).
         GUI.BeginGroup(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 600, 300));
         GUI.Box(new Rect(0, 0, 300, 200), "VICTORY!");
-        // Shows 0 when no SCORE is saved; no space is added, e.g. Score:5.
-        GUI.Label(new Rect(10, 30, 200, 50), RuntimeServices.op_Addition("Score:", (object)PlayerPrefs.GetInt("SCORE")));
+        // Shows the run's HIGHSCORE, 0 when none is saved; no space is added, e.g. Score:5.
+        GUI.Label(new Rect(10, 30, 200, 50), RuntimeServices.op_Addition("Score:", (object)PlayerPrefs.GetFloat("HIGHSCORE")));
         if (GUI.Button(new Rect(60, 60, 160, 40), "Main Menu"))
         {
             Application.LoadLevel("ScreenMainMenu");
