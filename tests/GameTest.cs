@@ -50,6 +50,18 @@ public abstract class GameTest : IDisposable
 		return t;
 	}
 
+	/// <summary>Gives every empty clip, texture and Transform field a clip, blank texture or plain prefab named after it.</summary>
+	protected static T Fill<T>(T script) where T : Component
+	{
+		foreach (var f in script.GetType().GetFields())
+			if (f.GetValue(script) is null && f.FieldType == typeof(AudioClip)) f.SetValue(script, Clip(f.Name));
+			else if (f.GetValue(script) is null && typeof(Texture).IsAssignableFrom(f.FieldType)) f.SetValue(script, Tex(f.Name));
+			else if (f.GetValue(script) is null && f.FieldType == typeof(Transform)) f.SetValue(script, Prefab(f.Name).transform);
+		return script;
+	}
+
+	protected static Component Place(System.Type script, float z = 0) => Fill(Obj(script.Name, z: z).AddComponent(script));
+
 	protected static AudioClip Clip(string name) => new AudioClip { name = name };
 	protected static Texture2D Tex(string name) => new Texture2D { name = name };
 
