@@ -83,11 +83,12 @@ public abstract class GameTest : IDisposable
 
 	protected static void Run(float seconds) => Engine.Run(seconds);
 	protected static string[] Texts => GUI.drawn.Select(d => d.text ?? d.image).ToArray();
-	/// <summary>Clicks the button drawn last frame with this text or texture, during one frame.</summary>
+	/// <summary>Clicks the button drawn last frame with this text or texture, then draws the next frame.</summary>
 	protected static void Press(string label)
 	{
 		Rect r = GUI.drawn.Last(d => d.kind == "Button" && (d.text ?? d.image) == label).rect;
 		GUI.Click(r.x + 1, r.y + 1);
+		Engine.Step(1 / 60f);
 		Engine.Step(1 / 60f);
 	}
 
