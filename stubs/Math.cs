@@ -73,7 +73,7 @@ namespace UnityEngine
 		internal Quaternion Normalized()
 		{
 			float n = (float)Math.Sqrt(x * x + y * y + z * z + w * w);
-			return n < 1e-12f ? identity : new Quaternion(x / n, y / n, z / n, w / n);
+			return n < 1e-12f ? this : new Quaternion(x / n, y / n, z / n, w / n);
 		}
 
 		static Quaternion Axis(float deg, float ax, float ay, float az)

@@ -92,6 +92,16 @@ public abstract class GameTest : IDisposable
 		Engine.Step(1 / 60f);
 	}
 
+	/// <summary>Something with the tag overlaps the target for a few frames, then goes.</summary>
+	protected static void Hit(Component target, string tag)
+	{
+		GameObject shot = Obj("Shot", tag: tag, radius: 0.1f);
+		shot.transform.position = target.transform.position;
+		Run(0.05f);
+		UnityEngine.Object.Destroy(shot);
+		Run(0.05f);
+	}
+
 	protected static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 
 	protected static string LevelAfter(float seconds)
