@@ -73,6 +73,27 @@ public abstract class GameTest : IDisposable
 		return pad;
 	}
 
+	protected SceneManager manager;
+
+	/// <summary>The trench fighter tagged Xwing with its pads, sockets, prefabs and the SceneManager.</summary>
+	protected T Fighter<T>() where T : scriptXwingTrench
+	{
+		manager = Manager();
+		T x = Place<T>("Xwing", radius: 1);
+		x.managerObject = manager.gameObject;
+		x.moveTouchPad = Pad(0, 0);
+		x.fireTouchPad = Pad(824, 0);
+		x.xwingLaserSocket = Child(x.gameObject, "S1", -1, 0, 1);
+		x.xwingLaserSocket2 = Child(x.gameObject, "S2", 1, 0, 1);
+		x.xwinglasers = Prefab("Laser", "RedLasers").transform;
+		scriptProtonTorpedo torpedo = Prefab<scriptProtonTorpedo>("Torpedo", "Torpedo", 0.5f);
+		torpedo.managerObject = manager.gameObject;
+		torpedo.ProtonTorpedoAudio = Clip("torpedo");
+		x.protonTorpedo = torpedo.transform;
+		x.gameObject.AddComponent<Renderer>();
+		return x;
+	}
+
 	protected static SceneManager Manager()
 	{
 		SceneManager m = Place<SceneManager>();

@@ -4,8 +4,6 @@ using Xunit;
 /// <summary>The open-space missions: the towers of Level1, the squadron of Level2 and the escort of Level3.</summary>
 public class MissionTests : GameTest
 {
-	readonly SceneManager manager;
-
 	public MissionTests()
 	{
 		manager = Fill(Manager());

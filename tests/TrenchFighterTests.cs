@@ -4,27 +4,7 @@ using Xunit;
 /// <summary>scriptXwingTrench in the trench (Level4) and scriptXwingTrench2 at the exhaust port (Level5).</summary>
 public class TrenchFighterTests : GameTest
 {
-	SceneManager manager;
-
 	public TrenchFighterTests() : base("Level4") { }
-
-	T Fighter<T>() where T : scriptXwingTrench
-	{
-		manager = Manager();
-		T x = Place<T>("Xwing", radius: 1);
-		x.managerObject = manager.gameObject;
-		x.moveTouchPad = Pad(0, 0);
-		x.fireTouchPad = Pad(824, 0);
-		x.xwingLaserSocket = Child(x.gameObject, "S1", -1, 0, 1);
-		x.xwingLaserSocket2 = Child(x.gameObject, "S2", 1, 0, 1);
-		x.xwinglasers = Prefab("Laser", "RedLasers").transform;
-		scriptProtonTorpedo torpedo = Prefab<scriptProtonTorpedo>("Torpedo", "Torpedo", 0.5f);
-		torpedo.managerObject = manager.gameObject;
-		torpedo.ProtonTorpedoAudio = Clip("torpedo");
-		x.protonTorpedo = torpedo.transform;
-		x.gameObject.AddComponent<Renderer>();
-		return x;
-	}
 
 	static GreenLaser LaserAt(float z)
 	{
