@@ -20,7 +20,8 @@ public class OpenFighterTests : GameTest
 		(fighter.xwingLaserSocket, fighter.xwingLaserSocket2, fighter.xwingLaserSocket3, fighter.xwingLaserSocket4) = (sockets[0], sockets[1], sockets[2], sockets[3]);
 		fighter.xwinglasers = Prefab("Laser", "RedLasers").transform;
 		fighter.laserSound = Clip("laser");
-		fighter.engineGlow1 = fighter.engineGlow2 = fighter.engineGlow3 = fighter.engineGlow4 = fighter.gameObject.AddComponent<Light>();
+		Light[] glows = System.Array.ConvertAll(sockets, s => s.gameObject.AddComponent<Light>());
+		(fighter.engineGlow1, fighter.engineGlow2, fighter.engineGlow3, fighter.engineGlow4) = (glows[0], glows[1], glows[2], glows[3]);
 		fighter.gameObject.AddComponent<AudioSource>();
 		fighter.gameObject.AddComponent<Renderer>();
 	}
@@ -51,5 +52,74 @@ public class OpenFighterTests : GameTest
 		Assert.True(lasers.Length >= 4);
 		Assert.Equal(sockets.Select(s => (s.position.x, s.position.y)).OrderBy(p => p), lasers.Select(l => (l.transform.position.x, l.transform.position.y)).Distinct().OrderBy(p => p));
 		Assert.Contains("laser", Engine.Sounds);
+	}
+
+	[Fact]
+	public void GreenLasersThatEmptyTheShieldKillItUntilTheCountdownBringsItBack()
+	{
+		Fill(fighter);
+		scriptTiefighter tie = Place<scriptTiefighter>();
+		fighter.TieFighter1 = tie.gameObject;
+		Run(0.05f);
+		SceneManager.shield = 10;
+		GreenLaser laser = Place<GreenLaser>("GreenLaser", z: 5, radius: 1);
+		laser.transform.rotation = Quaternion.Euler(0, 180, 0);
+		Run(0.2f);
+		Assert.Equal((4, 200), (SceneManager.lives, SceneManager.shield));
+		Assert.False(scriptXwingOpen.playerAlive || tie.playerAlive || fighter.GetComponent<Renderer>().enabled || fighter.engineGlow1.enabled);
+		Assert.True(fighter.audio.mute);
+		Assert.NotNull(GameObject.Find("ExplodedXwing(Clone)"));
+		Assert.Contains("deathExpSound", Engine.Sounds);
+		Run(4);
+		Assert.False(scriptXwingOpen.playerAlive);
+		while (!scriptXwingOpen.playerAlive && Time.time < 10) Engine.Step(1 / 60f);
+		Assert.Equal(new Vector3(-50, 10, 30), fighter.transform.position);
+		Assert.True(scriptXwingOpen.playerAlive && tie.playerAlive && fighter.GetComponent<Renderer>().enabled && fighter.engineGlow1.enabled);
+		Assert.False(fighter.audio.mute);
+	}
+
+	[Theory]
+	[InlineData(300, "ScreenGameOver")]
+	[InlineData(299, "ScreenEnterName")]
+	public void AfterTheLastLifeTheCountdownLoadsNameEntryOnlyForAScoreThatBeatsAStoredOne(float score5, string level)
+	{
+		Run(0.05f);
+		for (int i = 1; i <= 5; i++) PlayerPrefs.SetFloat("Score" + i, i == 5 ? score5 : 1000);
+		(SceneManager.lives, SceneManager.score) = (1, 300);
+		Obj("Turbo", z: 3, tag: "DSTurboLaser", radius: 1);
+		Run(0.2f);
+		Assert.Equal(300, PlayerPrefs.GetFloat("HIGHSCORE"));
+		Assert.Equal(level, LevelAfter(8));
+	}
+
+	[Fact]
+	public void SimpleFighterMovesInItsBoxFiresFourCannonsRaisesOneShieldAndComesBackAfterDeath()
+	{
+		scriptXwing x = Fill(Place<scriptXwing>());
+		x.moveTouchPad = fighter.moveTouchPad;
+		x.fireTouchPad = fighter.fireTouchPad;
+		x.xwingEngines = Obj("Engines").transform;
+		(x.xwingLaserSocket, x.xwingLaserSocket2, x.xwingLaserSocket3, x.xwingLaserSocket4) = (sockets[0], sockets[1], sockets[2], sockets[3]);
+		x.xwinglasers = fighter.xwinglasers;
+		x.ShieldKeyInput = KeyCode.S;
+		x.gameObject.AddComponent<AudioSource>().clip = Clip("cannon");
+		Object.Destroy(fighter.gameObject);
+		Input.SetTouch(0, 10, 190);
+		Input.SetTouch(1, 900, 100);
+		Run(1.25f);
+		Assert.Equal(new Vector3(-5, 4, 0), x.transform.position);
+		Assert.Equal(new[] { 4, 2, 2, 1 }, System.Array.ConvertAll(sockets, s => GameObject.FindGameObjectsWithTag("RedLasers").Count(l => Vector3.Distance(l.transform.position, s.position) < 0.001f)));
+		Assert.Equal(9, Engine.Sounds.Count(s => s == "cannon"));
+		Input.PressKey(KeyCode.S);
+		Run(0.05f);
+		Input.PressKey(KeyCode.S);
+		Run(0.05f);
+		Assert.Single(x.GetComponentsInChildren(typeof(Transform)), t => t.name == "ShieldMesh(Clone)");
+		Input.EndTouch(0);
+		Input.EndTouch(1);
+		x.ResetXwing();
+		Assert.Equal((new Vector3(0, 0, -10000), false), (x.transform.position, x.playerAlive));
+		Run(8);
+		Assert.Equal((Vector3.zero, true), (x.transform.position, x.playerAlive));
 	}
 }
