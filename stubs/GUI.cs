@@ -123,7 +123,7 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	public enum KeyCode { None, Space, Return, Escape, A, S, D, W }
+	public enum KeyCode { None, Space, S }
 
 	public static class Input
 	{

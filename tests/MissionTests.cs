@@ -94,7 +94,7 @@ public class MissionTests : GameTest
 		player.transform.position = new Vector3(0, 0, 60);
 		Run(2);
 		Assert.False(ai.isChasing);
-		Assert.InRange(Vector3.Angle(look.transform.forward, Vector3.right), 0, 80);
+		Assert.InRange(Vector3.Angle(look.transform.forward, new Vector3(1, 0, 0)), 0, 80);
 	}
 
 	scriptLevel3Ywing Ywing(out scriptTiefighterYwing tie)
