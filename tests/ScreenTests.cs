@@ -97,8 +97,12 @@ public class ScreenTests : GameTest
 		Assert.True(scriptMainMenu.muted && AudioListener.volume == 0);
 		Press("Resume");
 		Assert.True(Time.timeScale == 1 && !AudioListener.pause && !scriptPause.pause && !menu.active);
-		Input.SetTouch(1, 1024 - 200, 768 - 30);
-		Run(0.05f);
+		for (int finger = 1; finger <= 3; finger++)
+		{
+			Input.SetTouch(finger, 1024 - 200, 768 - 30);
+			Run(0.05f);
+			Assert.Equal(finger != 2, scriptPause.pause && menu.active && Time.timeScale == 0);
+		}
 		Press("Quit");
 		Assert.True(Time.timeScale == 1 && !scriptPause.pause && Application.loadedLevelName == "ScreenMainMenu");
 	}
