@@ -127,7 +127,7 @@ namespace UnityEngine
 
 		static void SendAll(string message)
 		{
-			foreach (MonoBehaviour b in Behaviours()) if (b) Send(b, message);
+			foreach (MonoBehaviour b in Behaviours()) Send(b, message);
 		}
 
 		internal static void AwakeAll(GameObject o)
@@ -175,13 +175,13 @@ namespace UnityEngine
 		static void RunRoutines(MonoBehaviour b)
 		{
 			foreach (Routine r in b.routines.ToList())
-				if (b && r.resumeAt <= Time.time && (r.body.Current != null || r.resumeAt < Time.time) && !Advance(r)) b.routines.Remove(r);
+				if (r.resumeAt <= Time.time && (r.body.Current != null || r.resumeAt < Time.time) && !Advance(r)) b.routines.Remove(r);
 		}
 
 		static void RunRepeats(MonoBehaviour b)
 		{
 			foreach (Repeat r in b.repeats.ToList())
-				while (b && b.repeats.Contains(r) && r.next <= Time.time)
+				while (b.repeats.Contains(r) && r.next <= Time.time)
 				{
 					r.next += r.rate;
 					Send(b, r.method);
@@ -199,7 +199,7 @@ namespace UnityEngine
 					Collider a = colliders[i], b = colliders[j];
 					if (a.gameObject == b.gameObject) continue;
 					bool now = a.Overlaps(b.transform.position, b.radius), was = touching.Contains((a, b));
-					if (now == was || !a || !b) continue;
+					if (now == was) continue;
 					if (now) touching.Add((a, b)); else touching.Remove((a, b));
 					string message = now ? "OnTriggerEnter" : "OnTriggerExit";
 					foreach (MonoBehaviour s in a.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(s, message, b);
