@@ -77,7 +77,7 @@ public class scriptTrenchTie : MonoBehaviour {
 	
 	public void OnTriggerEnter(Collider other) {
 	
-	if(playerAlive)
+	if(scriptXwingTrench.playerAlive)
 	 {
 		// Ramming the player hits the player's shield through the manager; the manager call is
 		// skipped if DamageFX is unset.
