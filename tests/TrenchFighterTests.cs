@@ -13,16 +13,6 @@ public class TrenchFighterTests : GameTest
 		return laser;
 	}
 
-	/// <summary>A trench fighter flies into the player's fighter, then goes.</summary>
-	void Ram(scriptXwingTrench x)
-	{
-		scriptTrenchTie tie = Fill(Place<scriptTrenchTie>("TieFighter", z: x.transform.position.z, radius: 1));
-		tie.managerObject = manager.gameObject;
-		Run(0.1f);
-		Object.Destroy(tie.gameObject);
-		Run(0.05f);
-	}
-
 	[Fact]
 	public void HeldPadsMoveItInsideItsBoxAndFireLasersThenTorpedoes()
 	{
@@ -54,14 +44,16 @@ public class TrenchFighterTests : GameTest
 		Assert.False(scriptXwingTrench.playerAlive);
 		Assert.False(x.GetComponent<Renderer>().enabled);
 		float portZ = port.transform.position.z;
-		Ram(x);
+		scriptTrenchTie tie = Fill(Place<scriptTrenchTie>("TieFighter", z: 50, radius: 1));
+		tie.managerObject = manager.gameObject;
+		Hit(tie, "Xwing");
 		Assert.Equal((200, 4), (SceneManager.shield, SceneManager.lives));
 		Run(3);
 		Assert.Equal(portZ, port.transform.position.z);
 		Run(5);
 		Assert.True(scriptXwingTrench.playerAlive);
 		Assert.True(x.GetComponent<Renderer>().enabled);
-		Ram(x);
+		Hit(tie, "Xwing");
 		Assert.Equal(170, SceneManager.shield);
 	}
 
