@@ -325,14 +325,16 @@ SceneManager.gameTime+=1;		}
    	
    	public virtual void YwingTFKilled(){
    YwingTFS--;
-   // Each time it reaches zero the counters are added to the totals again and the count restarts
-   // at 6.
+   // Each time it reaches zero the level counters move into the totals, starting again from zero so
+   // no later fold adds them twice, and the count restarts at 6.
    if(YwingTFS<=0){
 	Instantiate(YwingsSavedMsg, transform.position, transform.rotation);			
    		totalTies += ties;
    			totalTurrets += turrets;
    		totalTime += elapsedTime;
    		totalScore += score;
+   		ties = turrets = score = elapsedTime = 0;
+   		startTime = (int)Time.time;
    	
    	YwingTFS = 6;
    	}
@@ -348,6 +350,8 @@ SceneManager.gameTime+=1;		}
    			totalTurrets += turrets;
    		totalTime += elapsedTime;
    		totalScore += score;
+   		ties = turrets = score = elapsedTime = 0;
+   		startTime = (int)Time.time;
    	
    	TfsCount = 16;
    	}
@@ -362,6 +366,8 @@ SceneManager.gameTime+=1;		}
    			totalTurrets += turrets;
    		totalTime += elapsedTime;
    		totalScore += score;
+   		ties = turrets = score = elapsedTime = 0;
+   		startTime = (int)Time.time;
    		DTowers = 8;
    	}
    }

@@ -24,7 +24,6 @@ public class MissionTests : GameTest
 			Assert.Equal(0, Count("RedLasers"));
 			Assert.Equal(shot < 40, (bool)tower);
 		}
-		Assert.Equal(11200, SceneManager.score);
 		Assert.Equal(11200, SceneManager.totalScore);
 		Assert.NotNull(GameObject.Find("TowersDestroyedMsg(Clone)"));
 		Assert.NotNull(GameObject.Find("destroyedTower(Clone)"));
@@ -77,7 +76,7 @@ public class MissionTests : GameTest
 		Hit(tie, "RedLasers");
 		Assert.Equal((100, 0), (SceneManager.score, SceneManager.ties));
 		Hit(tie, "RedLasers");
-		Assert.Equal((650, 1, 650, 16), (SceneManager.score, SceneManager.ties, SceneManager.totalScore, SceneManager.TfsCount));
+		Assert.Equal((650, 1, 16), (SceneManager.totalScore, SceneManager.totalTies, SceneManager.TfsCount));
 		Assert.InRange(tie.transform.position.z, -451, -399);
 		Assert.NotNull(GameObject.Find("SquadronDefeatedMsg(Clone)"));
 	}
@@ -145,7 +144,7 @@ public class MissionTests : GameTest
 		Hit(tie, "RedLasers");
 		Hit(tie, "RedLasers");
 		Hit(tie, "RedLasers");
-		Assert.Equal((500, 1, 6, 500), (SceneManager.score, SceneManager.ties, SceneManager.YwingTFS, SceneManager.totalScore));
+		Assert.Equal((500, 1, 6), (SceneManager.totalScore, SceneManager.totalTies, SceneManager.YwingTFS));
 		Assert.NotNull(GameObject.Find("YwingsSavedMsg(Clone)"));
 	}
 }

@@ -50,10 +50,10 @@ public class SceneManagerTests : GameTest
 	}
 
 	[Theory]
-	[InlineData("TFKilled", "SquadronDefeatedMsg", "TfsCount", 16)]
-	[InlineData("YwingTFKilled", "YwingsSavedMsg", "YwingTFS", 6)]
-	[InlineData("DTowerKilled", "TowersDestroyedMsg", "DTowers", 8)]
-	public void TheLastKillOfALevelFoldsItsCountersIntoTheTotalsAndRestartsTheCount(string method, string message, string counter, int restart)
+	[InlineData("TFKilled", "SquadronDefeatedMsg", "TfsCount", 16, 40000)]
+	[InlineData("YwingTFKilled", "YwingsSavedMsg", "YwingTFS", 6, 40000)]
+	[InlineData("DTowerKilled", "TowersDestroyedMsg", "DTowers", 8, 60000)]
+	public void TheLastKillOfALevelFoldsItsCountersIntoTheTotalsOnceAndRestartsTheCount(string method, string message, string counter, int restart, int score)
 	{
 		SceneManager.TfsCount = SceneManager.YwingTFS = SceneManager.DTowers = 2;
 		Run(2.5f);
@@ -61,10 +61,11 @@ public class SceneManagerTests : GameTest
 		Call(method);
 		Assert.Equal((0, 0, 0), (SceneManager.totalScore, SceneManager.totalTies, SceneManager.totalTurrets));
 		Call(method);
-		int score = SceneManager.score;
 		Assert.Equal((score, 3, 4, 2), (SceneManager.totalScore, SceneManager.totalTies, SceneManager.totalTurrets, SceneManager.totalTime));
 		Assert.Equal(restart, typeof(SceneManager).GetField(counter).GetValue(null));
 		Assert.NotNull(GameObject.Find(message + "(Clone)"));
+		Call("Win");
+		Assert.Equal((score, 3, 4, 2), (SceneManager.totalScore, SceneManager.totalTies, SceneManager.totalTurrets, SceneManager.totalTime));
 	}
 
 	[Theory]
