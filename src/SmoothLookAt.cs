@@ -23,7 +23,7 @@ public class SmoothLookAt : MonoBehaviour
 
     public virtual void LateUpdate()
     {
-        Quaternion targetRotation = default(Quaternion);
+        Quaternion targetRotation = transform.rotation;
         Transform avoidTarget = null;
         Quaternion avoidRotation = default(Quaternion);
 
@@ -41,6 +41,7 @@ public class SmoothLookAt : MonoBehaviour
             // At damping 6 and 60 fps, each frame moves 0.1 of the way.
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * damping);
             avoidTarget = avoid1;
+            avoidRotation = transform.rotation;
             // avoid1 must be assigned if the object can reach z <= 10, because its position is
             // read here.
             if (transform.position.z <= 10)
