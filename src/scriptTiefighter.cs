@@ -93,17 +93,17 @@ public class scriptTiefighter : MonoBehaviour
                     if ((bool)this.ExplodedTieF)
                     {
                         UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TFTransform.position, this.TFTransform.rotation);
-                        // A kill adds 500 more and one to the shared tie count.
-                        SceneManager.score += 500;
-                        int num = SceneManager.ties + 1;
-                        SceneManager.ties = num;
-                        // Only Level2 reports kills to the manager.
-                        if (Application.loadedLevelName == "Level2")
-                        {
-                            component.TFKilled();
-                        }
-                        this.ResetEnemy();
                     }
+                    // A kill adds 500 more and one to the shared tie count.
+                    SceneManager.score += 500;
+                    int num = SceneManager.ties + 1;
+                    SceneManager.ties = num;
+                    // Only Level2 reports kills to the manager.
+                    if (Application.loadedLevelName == "Level2")
+                    {
+                        component.TFKilled();
+                    }
+                    this.ResetEnemy();
                 }
             }
         }

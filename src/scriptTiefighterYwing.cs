@@ -105,12 +105,12 @@ public class scriptTiefighterYwing : MonoBehaviour
                     if ((bool)this.ExplodedTieF)
                     {
                         UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TTransform.position, this.TTransform.rotation);
-                        SceneManager component = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
-                        int num = SceneManager.ties + 1;
-                        SceneManager.ties = num;
-                        SceneManager.score += 500;
-                        this.ResetEnemy();
                     }
+                    SceneManager component = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
+                    int num = SceneManager.ties + 1;
+                    SceneManager.ties = num;
+                    SceneManager.score += 500;
+                    this.ResetEnemy();
                 }
             }
         }

@@ -146,5 +146,8 @@ public class MissionTests : GameTest
 		Hit(tie, "RedLasers");
 		Assert.Equal((500, 1, 6), (SceneManager.totalScore, SceneManager.totalTies, SceneManager.YwingTFS));
 		Assert.NotNull(GameObject.Find("YwingsSavedMsg(Clone)"));
+		tie.ExplodedTieF = null;
+		for (int shot = 0; shot < 3; shot++) Hit(tie, "RedLasers");
+		Assert.Equal((500, 1, 5, false), (SceneManager.score, SceneManager.ties, SceneManager.YwingTFS, tie.exploding));
 	}
 }
