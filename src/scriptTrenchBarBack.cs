@@ -19,14 +19,15 @@ public class scriptTrenchBarBack : MonoBehaviour
 
     public virtual void Update()
     {
+        float lastZ = this.TTransform.position.z;
         // Uses frame time rather than fixed time, unlike the trench segments.
         this.TTransform.Translate(Vector3.back * Time.deltaTime * 20f);
         if (this.TTransform.position.z <= -36f)
         {
             this.ResetTrenchTurret();
         }
-        // Adds 100 to the score when z equals -1 while the trench player is alive.
-        if ((this.TTransform.position.z == -1f) && scriptXwingTrench.playerAlive)
+        // Adds 100 to the score on the frame it passes z -1 while the trench player is alive.
+        if ((lastZ > -1f) && (this.TTransform.position.z <= -1f) && scriptXwingTrench.playerAlive)
         {
             int num = SceneManager.score + 100;
             SceneManager.score = num;

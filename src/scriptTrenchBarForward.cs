@@ -19,6 +19,7 @@ public class scriptTrenchBarForward : MonoBehaviour
 
     public virtual void Update()
     {
+        float lastZ = this.TTransform.position.z;
         // Moves along local forward at 20 units a second. The reset check uses world z, so the
         // object's rotation decides which way that is.
         this.TTransform.Translate(Vector3.forward * Time.deltaTime * 20f);
@@ -26,8 +27,8 @@ public class scriptTrenchBarForward : MonoBehaviour
         {
             this.ResetTrenchTurret();
         }
-        // Adds 100 to the score when z equals -1 while the trench player is alive.
-        if ((this.TTransform.position.z == -1f) && scriptXwingTrench.playerAlive)
+        // Adds 100 to the score on the frame it passes z -1 while the trench player is alive.
+        if ((lastZ > -1f) && (this.TTransform.position.z <= -1f) && scriptXwingTrench.playerAlive)
         {
             int num = SceneManager.score + 100;
             SceneManager.score = num;

@@ -57,8 +57,12 @@ public class TrenchTests : GameTest
 	}
 
 	[Fact]
-	public void BarsPastTheEndComeBackOnlyWhileStarted()
+	public void BarsScoreAsTheyPassTheFighterAndPastTheEndComeBackOnlyWhileStarted()
 	{
+		Place<scriptTrenchBarBack>(z: 4.9f);
+		Place<scriptTrenchBarForward>(z: 4.9f).transform.rotation = Quaternion.Euler(0, 180, 0);
+		Run(0.5f);
+		Assert.Equal(200, SceneManager.score);
 		scriptTrenchBarControl control = Control(out Component[] bars);
 		Run(5);
 		Assert.All(bars, bar => Assert.True(bar.transform.position.z < -36));
