@@ -119,9 +119,9 @@ public class scriptXwing : MonoBehaviour {
 		shieldOn = true;
 		}
 		
-		if(!playerAlive)
+		if(!playerAlive && !IsInvoking("respawnCount"))
 		{
-			// Runs every frame while dead, so countdown repeats keep being added.
+			// One countdown at a time, however many frames the player stays dead.
 			InvokeRepeating("respawnCount", 1, 1);
 			
 		}
@@ -130,8 +130,7 @@ public class scriptXwing : MonoBehaviour {
 	
 	public void respawnCount (){
 
-			// From 600 the exact zero test, with several repeaters decrementing, may be skipped
-			// over.
+			// One a second, so from 600 the fighter comes back after ten minutes.
 			if((spawnTime -= 1) == 0)
 			{
 			CancelInvoke("respawnCount");

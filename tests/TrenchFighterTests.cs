@@ -33,6 +33,7 @@ public class TrenchFighterTests : GameTest
 	public void GreenLaserTakesTenShieldAndABarCrashTakesALifeUntilTheCountdownBringsItBack()
 	{
 		scriptXwingTrench x = Fighter<scriptXwingTrench>();
+		x.spawnTime = 5;
 		GreenLaser laser = LaserAt(5);
 		Run(0.2f);
 		Assert.Equal(190, SceneManager.shield);
@@ -49,7 +50,7 @@ public class TrenchFighterTests : GameTest
 		Hit(tie, "Xwing");
 		Assert.Equal((200, 4), (SceneManager.shield, SceneManager.lives));
 		Run(3);
-		Assert.Equal(portZ, port.transform.position.z);
+		Assert.Equal((portZ, false), (port.transform.position.z, scriptXwingTrench.playerAlive));
 		Run(5);
 		Assert.True(scriptXwingTrench.playerAlive);
 		Assert.True(x.GetComponent<Renderer>().enabled);
@@ -62,7 +63,7 @@ public class TrenchFighterTests : GameTest
 	[InlineData(400, "ScreenEnterName")]
 	public void LosingTheLastLifeLoadsNameEntryOnlyForAScoreThatBeatsAStoredOne(float score3, string level)
 	{
-		Fighter<scriptXwingTrench>();
+		Fighter<scriptXwingTrench>().spawnTime = 5;
 		for (int i = 1; i <= 5; i++) PlayerPrefs.SetFloat("Score" + i, i == 3 ? score3 : 1000);
 		SceneManager.lives = 1;
 		Run(0.1f);
