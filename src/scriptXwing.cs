@@ -62,12 +62,11 @@ public class scriptXwing : MonoBehaviour {
 	public void Update()
 	{
 
-	         // Right and up need more than 0.1 of tilt, while left and down react to any negative
-	         // value.
+	         // Each way needs more than 0.1 of tilt.
 	         if(moveTouchPad.position.x > 0.1f) transform.Translate(playerSpeedHorizontal * Time.deltaTime, 0, 0);
-        if(moveTouchPad.position.x < 0) transform.Translate(-playerSpeedHorizontal * Time.deltaTime, 0, 0);
+        if(moveTouchPad.position.x < -0.1f) transform.Translate(-playerSpeedHorizontal * Time.deltaTime, 0, 0);
         if(moveTouchPad.position.y > 0.1f) transform.Translate(0, playerSpeedVertical * Time.deltaTime, 0);
-        if(moveTouchPad.position.y < 0) transform.Translate(0, -playerSpeedVertical * Time.deltaTime, 0);
+        if(moveTouchPad.position.y < -0.1f) transform.Translate(0, -playerSpeedVertical * Time.deltaTime, 0);
 
 	     	Vector3 posX = transform.position;
 	     	// Clamped after moving so the fighter stays inside the box set by the min and max

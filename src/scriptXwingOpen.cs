@@ -92,17 +92,17 @@ public class scriptXwingOpen : MonoBehaviour
 		
 		if (playerAlive)
 		{	
-			// A dead zone of 0.1 applies only on the positive side. Any negative value steers.
+			// A dead zone of 0.1 applies on each side.
 			// Example: x = 0.5, speed 18, deltaTime 0.016 gives 18 * 0.5 * 0.048 = 0.432 degrees
 			// this frame.
 			if (moveTouchPad.position.x > 0.1f)
 				turnHorizontal = (playerSpeedHorizontal * moveTouchPad.position.x) * (Time.deltaTime * 3.0f);
-			if (moveTouchPad.position.x < 0.0f)
+			if (moveTouchPad.position.x < -0.1f)
 				turnHorizontal = (playerSpeedHorizontal * moveTouchPad.position.x) * (Time.deltaTime * 3.0f);
 			if (moveTouchPad.position.y > 0.1f)
-				turnVertical = (playerSpeedHorizontal * moveTouchPad.position.y) * (Time.deltaTime * 3.0f);
-			if (moveTouchPad.position.y < 0.0f)
-				turnVertical = (playerSpeedHorizontal * moveTouchPad.position.y) * (Time.deltaTime * 3.0f);
+				turnVertical = (playerSpeedVertical * moveTouchPad.position.y) * (Time.deltaTime * 3.0f);
+			if (moveTouchPad.position.y < -0.1f)
+				turnVertical = (playerSpeedVertical * moveTouchPad.position.y) * (Time.deltaTime * 3.0f);
 		}
 		
 		if (playerAlive)
@@ -142,14 +142,14 @@ public class scriptXwingOpen : MonoBehaviour
 			
 				if (fireTouchPad.IsFingerDown() && Time.time > nextFire3 + fireRate3)
 				{
-					Instantiate(xwinglasers, xwingLaserSocket4.position, xwingLaserSocket4.rotation);
+					Instantiate(xwinglasers, xwingLaserSocket3.position, xwingLaserSocket3.rotation);
 					AudioSource.PlayClipAtPoint(laserSound, xwingLaserSocket3.position);
 					nextFire3 = Time.time;
 				}
 				
 				if (fireTouchPad.IsFingerDown() && Time.time > nextFire4 + fireRate4)
 				{
-					Instantiate(xwinglasers, xwingLaserSocket3.position, xwingLaserSocket3.rotation);
+					Instantiate(xwinglasers, xwingLaserSocket4.position, xwingLaserSocket4.rotation);
 					AudioSource.PlayClipAtPoint(laserSound, xwingLaserSocket4.position);
 					nextFire4 = Time.time;
 				}
