@@ -118,9 +118,9 @@ public class scriptXwing : MonoBehaviour {
 		shieldOn = true;
 		}
 		
-		if(!playerAlive && !IsInvoking("respawnCount"))
+		if(!playerAlive)
 		{
-			// One countdown at a time, however many frames the player stays dead.
+			// Runs every frame while dead, so countdown repeats keep being added.
 			InvokeRepeating("respawnCount", 1, 1);
 			
 		}
@@ -129,7 +129,8 @@ public class scriptXwing : MonoBehaviour {
 	
 	public void respawnCount (){
 
-			// One a second, so from 600 the fighter comes back after ten minutes.
+			// From 600 the exact zero test, with several repeaters decrementing, may be skipped
+			// over.
 			if((spawnTime -= 1) == 0)
 			{
 			CancelInvoke("respawnCount");

@@ -247,10 +247,9 @@ public class scriptXwingOpen : MonoBehaviour
 		
 		if (playerAlive == false)
 		{
-			// Runs on every frame while the player is dead; one countdown at a time. respawnCount
-			// lowers spawnTime by one on each call, and the countdown ends when it reaches zero.
-			if (!IsInvoking("respawnCount"))
-				InvokeRepeating("respawnCount", 1, 1);
+			// Runs on every frame while the player is dead. respawnCount lowers spawnTime by one
+			// on each call, and the countdown ends when it reaches zero.
+			InvokeRepeating("respawnCount", 1, 1);
 			
 			if (TieFighter1) {
 				// On Level3 the first two enemy slots carry scriptTiefighterYwing instead of

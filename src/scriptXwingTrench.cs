@@ -61,9 +61,8 @@ public class scriptXwingTrench : MonoBehaviour
 		
 		if (!playerAlive)
 		{
-			// As in scriptXwingOpen, one repeating countdown runs while dead.
-			if (!IsInvoking("respawnCount"))
-				InvokeRepeating("respawnCount", 1, 1);
+			// As in scriptXwingOpen, every frame while dead adds a repeating countdown.
+			InvokeRepeating("respawnCount", 1, 1);
 			return;
 		}
 		

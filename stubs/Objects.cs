@@ -128,8 +128,6 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 			repeats.Add(new Engine.Repeat { method = methodName, next = Time.time + time, rate = repeatRate });
 
-		public bool IsInvoking(string methodName) => repeats.Exists(r => r.method == methodName);
-
 		public void CancelInvoke(string methodName) => repeats.RemoveAll(r => r.method == methodName);
 
 		public static void print(object message) => Console.WriteLine(message);

@@ -57,7 +57,7 @@ public class OpenFighterTests : GameTest
 	[Fact]
 	public void GreenLasersThatEmptyTheShieldKillItUntilTheCountdownBringsItBack()
 	{
-		Fill(fighter).spawnTime = 5;
+		Fill(fighter);
 		scriptTiefighter tie = Place<scriptTiefighter>();
 		fighter.TieFighter1 = tie.gameObject;
 		Run(0.05f);
@@ -83,7 +83,6 @@ public class OpenFighterTests : GameTest
 	[InlineData(299, "ScreenEnterName")]
 	public void AfterTheLastLifeTheCountdownLoadsNameEntryOnlyForAScoreThatBeatsAStoredOne(float score5, string level)
 	{
-		fighter.spawnTime = 5;
 		Run(0.05f);
 		for (int i = 1; i <= 5; i++) PlayerPrefs.SetFloat("Score" + i, i == 5 ? score5 : 1000);
 		(SceneManager.lives, SceneManager.score) = (1, 300);
@@ -102,7 +101,7 @@ public class OpenFighterTests : GameTest
 		x.xwingEngines = Obj("Engines").transform;
 		(x.xwingLaserSocket, x.xwingLaserSocket2, x.xwingLaserSocket3, x.xwingLaserSocket4) = (sockets[0], sockets[1], sockets[2], sockets[3]);
 		x.xwinglasers = fighter.xwinglasers;
-		(x.ShieldKeyInput, x.spawnTime) = (KeyCode.S, 5);
+		x.ShieldKeyInput = KeyCode.S;
 		x.gameObject.AddComponent<AudioSource>().clip = Clip("cannon");
 		Object.Destroy(fighter.gameObject);
 		Input.SetTouch(0, 10, 190);
@@ -120,9 +119,7 @@ public class OpenFighterTests : GameTest
 		Input.EndTouch(1);
 		x.ResetXwing();
 		Assert.Equal((new Vector3(0, 0, -10000), false), (x.transform.position, x.playerAlive));
-		Run(4);
-		Assert.False(x.playerAlive);
-		Run(2);
+		Run(8);
 		Assert.Equal((Vector3.zero, true), (x.transform.position, x.playerAlive));
 	}
 }

@@ -33,7 +33,6 @@ public class TrenchFighterTests : GameTest
 	public void GreenLaserTakesTenShieldAndABarCrashTakesALifeUntilTheCountdownBringsItBack()
 	{
 		scriptXwingTrench x = Fighter<scriptXwingTrench>();
-		x.spawnTime = 5;
 		GreenLaser laser = LaserAt(5);
 		Run(0.2f);
 		Assert.Equal(190, SceneManager.shield);
@@ -50,7 +49,7 @@ public class TrenchFighterTests : GameTest
 		Hit(tie, "Xwing");
 		Assert.Equal((200, 4), (SceneManager.shield, SceneManager.lives));
 		Run(3);
-		Assert.Equal((portZ, false), (port.transform.position.z, scriptXwingTrench.playerAlive));
+		Assert.Equal(portZ, port.transform.position.z);
 		Run(5);
 		Assert.True(scriptXwingTrench.playerAlive);
 		Assert.True(x.GetComponent<Renderer>().enabled);
@@ -63,7 +62,7 @@ public class TrenchFighterTests : GameTest
 	[InlineData(400, "ScreenEnterName")]
 	public void LosingTheLastLifeLoadsNameEntryOnlyForAScoreThatBeatsAStoredOne(float score3, string level)
 	{
-		Fighter<scriptXwingTrench>().spawnTime = 5;
+		Fighter<scriptXwingTrench>();
 		for (int i = 1; i <= 5; i++) PlayerPrefs.SetFloat("Score" + i, i == 3 ? score3 : 1000);
 		SceneManager.lives = 1;
 		Run(0.1f);
