@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -18,7 +17,7 @@ public class VictoryScreen : MonoBehaviour
         GUI.BeginGroup(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 100, 600, 300));
         GUI.Box(new Rect(0, 0, 300, 200), "VICTORY!");
         // Shows the run's HIGHSCORE, 0 when none is saved; no space is added, e.g. Score:5.
-        GUI.Label(new Rect(10, 30, 200, 50), RuntimeServices.op_Addition("Score:", (object)PlayerPrefs.GetFloat("HIGHSCORE")));
+        GUI.Label(new Rect(10, 30, 200, 50), "Score:" + PlayerPrefs.GetFloat("HIGHSCORE"));
         if (GUI.Button(new Rect(60, 60, 160, 40), "Main Menu"))
         {
             Application.LoadLevel("ScreenMainMenu");
