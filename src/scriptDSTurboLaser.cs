@@ -25,7 +25,7 @@ public class scriptDSTurboLaser : MonoBehaviour {
     /// Runs after Update so the turret turns toward where the target moved this frame.
     /// </summary>
     public void LateUpdate (){
-        if (((bool)target)) {
+        if (target) {
             if (smooth) {
                 // Look at and dampen the rotation
                 Quaternion rotation = Quaternion.LookRotation(target.position - transform.position);
@@ -48,7 +48,7 @@ public class scriptDSTurboLaser : MonoBehaviour {
     public void Start (){
         // Caches the child renderers once so RendKiller can toggle them later.
         rendz = gameObject.GetComponentsInChildren(typeof(Renderer));
-        if (((bool)GetComponent<Rigidbody>())) rigidbody.freezeRotation = true;
+        if (GetComponent<Rigidbody>()) rigidbody.freezeRotation = true;
     }
     
     public void Update (){
@@ -63,14 +63,14 @@ public class scriptDSTurboLaser : MonoBehaviour {
     
     public void OnTriggerEnter ( Collider other  ){
         // Ramming by the fighter destroys the turret at once, regardless of remaining life.
-        if (other.gameObject.tag == "Xwing" && ((bool)explosion)) {
+        if (other.gameObject.tag == "Xwing" && explosion) {
             Instantiate(destroyedTurret, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
             Instantiate(explosion, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
             AudioSource.PlayClipAtPoint(ExplosionAudio, transform.position);
             Destroy(gameObject);
         }
         // Red lasers cost one life each; with Life 2, the second hit destroys it.
-        if (other.gameObject.tag == "RedLasers" && ((bool)damageFX)) {
+        if (other.gameObject.tag == "RedLasers" && damageFX) {
             Instantiate(damageFX, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
             AudioSource.PlayClipAtPoint(DamageAudio, transform.position);
             Life--;

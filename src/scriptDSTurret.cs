@@ -13,7 +13,7 @@ public class scriptDSTurret : UnityEngine.MonoBehaviour {
     /// </summary>
     public void OnTriggerEnter ( Collider other  ){
         // Fighter contact destroys the turret and scores 100, as a kill by lasers does.
-        if (other.gameObject.tag == "Xwing" && !exploding && ((bool)destroyedTurret)) {
+        if (other.gameObject.tag == "Xwing" && !exploding && destroyedTurret) {
             exploding = true;
             Instantiate(destroyedTurret, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
             SceneManager.score += 100;

@@ -37,7 +37,7 @@ public class scriptDSTurretTrench : UnityEngine.MonoBehaviour {
     
     public void OnTriggerEnter ( Collider other  ){
         // Only scores a contact while the trench fighter is alive.
-        if (other.gameObject.tag == "Xwing" && scriptXwingTrench.playerAlive && ((bool)destroyedTurret)) {
+        if (other.gameObject.tag == "Xwing" && scriptXwingTrench.playerAlive && destroyedTurret) {
             Instantiate(destroyedTurret, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
             SceneManager.turrets++;
             SceneManager.score += 100;
@@ -47,13 +47,13 @@ public class scriptDSTurretTrench : UnityEngine.MonoBehaviour {
             position.z = -36.0f;
             transform.position = position;
         }
-        if (other.gameObject.tag == "RedLasers" && ((bool)damageFX)) {
+        if (other.gameObject.tag == "RedLasers" && damageFX) {
             Instantiate(damageFX, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
             AudioSource.PlayClipAtPoint(DamageAudio, TTransform.position);
             Life--;
             // Life is not restored on recycle, so a recycled turret dies on the next hit.
             if (Life <= 0) {
-                if (((bool)destroyedTurret)) Instantiate(destroyedTurret, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
+                if (destroyedTurret) Instantiate(destroyedTurret, TurboLaserExpSocket.position, TurboLaserExpSocket.rotation);
                 SceneManager.score += 100;
                 SceneManager.turrets++;
                 var position = TTransform.position;

@@ -29,8 +29,8 @@ public class scriptLevel3Ywing : MonoBehaviour
 	{
 		// These locals shadow the fields, so the fields keep whatever the inspector assigned;
 		// Destroy toggles the fields.
-		Light engineGlow1 = GameObject.Find("EngineFlare1").light as Light;
-		Light engineGlow2 = GameObject.Find("EngineFlare2").light as Light;
+		Light engineGlow1 = GameObject.Find("EngineFlare1").light;
+		Light engineGlow2 = GameObject.Find("EngineFlare2").light;
 		
 		rendz = gameObject.GetComponentsInChildren(typeof(Renderer));
 	}

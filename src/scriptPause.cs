@@ -16,7 +16,7 @@ public class scriptPause : MonoBehaviour
 		bool MuteControl = true;
 		
 		// Applies the menu's mute choice, since the listener volume may reset on load.
-		gui = guiTexture as GUITexture;
+		gui = guiTexture;
 		Rect pos = new Rect(-215, -45, 80, 80);
 	    guiTexture.pixelInset = pos;
 		

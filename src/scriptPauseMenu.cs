@@ -44,12 +44,12 @@ public class scriptPauseMenu : MonoBehaviour
             this.MissionName = "DESTROY THE DEATHSTAR";
         }
         GUI.color = Color.yellow;
-        GUI.Label(new Rect(((float)(Screen.width / 2)) - 150f, (float)10, (float)600, (float)40), this.MissionName);
+        GUI.Label(new Rect(Screen.width / 2 - 150f, 10, 600, 40), this.MissionName);
         GUI.color = Color.white;
         // The group is offset so the 400x350 box sits centred on screen. Button positions below
         // are relative to this group.
-        GUI.BeginGroup(new Rect(((float)(Screen.width / 2)) - 200f, ((float)(Screen.height / 2)) - 175f, ((float)Screen.width) / 1.5f, ((float)Screen.height) / 1.5f));
-        GUI.Box(new Rect((float)0, (float)0, (float)400, (float)350), string.Empty);
+        GUI.BeginGroup(new Rect(Screen.width / 2 - 200f, Screen.height / 2 - 175f, Screen.width / 1.5f, Screen.height / 1.5f));
+        GUI.Box(new Rect(0, 0, 400, 350), string.Empty);
         // The icon is read from the shared muted flag each frame, so it stays correct if sound was
         // toggled elsewhere.
         if (scriptMainMenu.muted == flag)
@@ -61,32 +61,32 @@ public class scriptPauseMenu : MonoBehaviour
             this.SoundIcon = this.SoundIconOn;
         }
         // Volume and the shared flag are always changed together so they never disagree.
-        if (GUI.Button(new Rect((float)168, (float)20, (float)64, (float)64), this.SoundIcon))
+        if (GUI.Button(new Rect(168, 20, 64, 64), this.SoundIcon))
         {
             if (!scriptMainMenu.muted)
             {
-                AudioListener.volume = (float)0;
+                AudioListener.volume = 0;
                 scriptMainMenu.muted = true;
             }
             else
             {
-                AudioListener.volume = (float)1;
+                AudioListener.volume = 1;
                 scriptMainMenu.muted = false;
             }
         }
-        if (GUI.Button(new Rect((float)50, (float)107, (float)300, (float)45), "Resume"))
+        if (GUI.Button(new Rect(50, 107, 300, 45), "Resume"))
         {
-            Time.timeScale = (float)1;
+            Time.timeScale = 1;
             AudioListener.pause = false;
             scriptPause.pause = false;
             this.gameObject.SetActiveRecursively(false);
         }
-        if (GUI.Button(new Rect((float)50, (float)207, (float)300, (float)45), "Quit"))
+        if (GUI.Button(new Rect(50, 207, 300, 45), "Quit"))
         {
             Application.LoadLevel("ScreenMainMenu");
             // Time scale and listener pause are global and outlast the level load, so they are
             // reset here as well.
-            Time.timeScale = (float)1;
+            Time.timeScale = 1;
             AudioListener.pause = false;
             scriptPause.pause = false;
             this.gameObject.SetActiveRecursively(false);

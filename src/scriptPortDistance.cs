@@ -28,7 +28,7 @@ public class scriptPortDistance : MonoBehaviour
     {
         GUI.skin.font = this.font;
         GUI.color = Color.red;
-        GUI.Label(new Rect((float)((Screen.width / 2) - 135), (float)25, (float)300, (float)60), string.Empty + this.dist);
+        GUI.Label(new Rect(Screen.width / 2 - 135, 25, 300, 60), string.Empty + this.dist);
     }
 
     public virtual void Main() {}

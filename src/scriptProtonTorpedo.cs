@@ -24,7 +24,7 @@ public class scriptProtonTorpedo : MonoBehaviour
     {
         // Moves along its own forward axis at speed times 5, which is 50 units a second with the
         // default 10.
-        this.transform.Translate((float)0, (float)0, (this.redlaserSpeed * Time.deltaTime) * 5f);
+        this.transform.Translate(0, 0, (this.redlaserSpeed * Time.deltaTime) * 5f);
         UnityEngine.Object.Destroy(this.gameObject, this.redlaserAliveTime);
     }
 

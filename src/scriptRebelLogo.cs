@@ -21,7 +21,7 @@ public class scriptRebelLogo : MonoBehaviour
         {
             this.YavinTransform.Translate((Vector3.back * 200f) * Time.deltaTime, Space.World);
         }
-        this.YavinTransform.Rotate((float)0, (-20.5f * Time.deltaTime), (float)0, Space.Self);
+        this.YavinTransform.Rotate(0, -20.5f * Time.deltaTime, 0, Space.Self);
     }
 
     public virtual void Main() {}

@@ -72,11 +72,11 @@ public class scriptTiefighter : MonoBehaviour
             if ((other.gameObject.tag == "Xwing") && !this.exploding)
             {
                 component.CollisionShield();
-                this.Life -= 0xf;
+                this.Life -= 15;
                 if (this.Life <= 0)
                 {
                     this.exploding = true;
-                    if ((bool)this.ExplodedTieF)
+                    if (this.ExplodedTieF)
                     {
                         UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TFTransform.position, this.TFTransform.rotation);
                     }
@@ -90,7 +90,7 @@ public class scriptTiefighter : MonoBehaviour
                 if (this.Life <= 0)
                 {
                     this.exploding = true;
-                    if ((bool)this.ExplodedTieF)
+                    if (this.ExplodedTieF)
                     {
                         UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TFTransform.position, this.TFTransform.rotation);
                     }
@@ -112,7 +112,7 @@ public class scriptTiefighter : MonoBehaviour
         if ((other.gameObject.tag == "DStarSurface") && !this.exploding)
         {
             this.exploding = true;
-            if ((bool)this.ExplodedTieF)
+            if (this.ExplodedTieF)
             {
                 UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TFTransform.position, this.TFTransform.rotation);
             }
@@ -121,7 +121,7 @@ public class scriptTiefighter : MonoBehaviour
         if ((other.gameObject.tag == "DSTurboLaser") && !this.exploding)
         {
             this.exploding = true;
-            if ((bool)this.ExplodedTieF)
+            if (this.ExplodedTieF)
             {
                 UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TFTransform.position, this.TFTransform.rotation);
             }

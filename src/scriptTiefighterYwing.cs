@@ -73,7 +73,7 @@ public class scriptTiefighterYwing : MonoBehaviour
         {
             // Ram and laser hits count only while DamageFX is assigned. Without it they neither
             // damage, drain the shield nor score.
-            if (((other.gameObject.tag == "Xwing") && !this.exploding) && (bool)this.DamageFX)
+            if (((other.gameObject.tag == "Xwing") && !this.exploding) && this.DamageFX)
             {
                 UnityEngine.Object.Instantiate(this.DamageFX, this.TTransform.position, this.TTransform.rotation);
                 AudioSource.PlayClipAtPoint(this.DamageFXAudio, this.TTransform.position);
@@ -81,18 +81,18 @@ public class scriptTiefighterYwing : MonoBehaviour
                 // A ram drains the player's shield through the manager before this fighter loses
                 // 15 life.
                 component.CollisionShield();
-                this.Life -= 0xf;
+                this.Life -= 15;
                 if (this.Life <= 0)
                 {
                     this.exploding = true;
-                    if ((bool)this.ExplodedTieF)
+                    if (this.ExplodedTieF)
                     {
                         UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TTransform.position, this.TTransform.rotation);
                     }
                     this.ResetEnemy();
                 }
             }
-            if (((other.gameObject.tag == "RedLasers") && !this.exploding) && (bool)this.DamageFX)
+            if (((other.gameObject.tag == "RedLasers") && !this.exploding) && this.DamageFX)
             {
                 UnityEngine.Object.Instantiate(this.DamageFX, this.TTransform.position, this.TTransform.rotation);
                 AudioSource.PlayClipAtPoint(this.DamageFXAudio, this.TTransform.position);
@@ -102,7 +102,7 @@ public class scriptTiefighterYwing : MonoBehaviour
                 if (this.Life <= 0)
                 {
                     this.exploding = true;
-                    if ((bool)this.ExplodedTieF)
+                    if (this.ExplodedTieF)
                     {
                         UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TTransform.position, this.TTransform.rotation);
                     }
@@ -118,7 +118,7 @@ public class scriptTiefighterYwing : MonoBehaviour
         if ((other.gameObject.tag == "DStarSurface") && !this.exploding)
         {
             this.exploding = true;
-            if ((bool)this.ExplodedTieF)
+            if (this.ExplodedTieF)
             {
                 UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TTransform.position, this.TTransform.rotation);
             }
@@ -127,7 +127,7 @@ public class scriptTiefighterYwing : MonoBehaviour
         if ((other.gameObject.tag == "DSTurboLaser") && !this.exploding)
         {
             this.exploding = true;
-            if ((bool)this.ExplodedTieF)
+            if (this.ExplodedTieF)
             {
                 UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TTransform.position, this.TTransform.rotation);
             }

@@ -40,7 +40,7 @@ public class scriptTrenchBarBack : MonoBehaviour
     /// </summary>
     public virtual void ResetTrenchTurret()
     {
-        float num2 = UnityEngine.Random.Range((float)0, 10f);
+        float num2 = UnityEngine.Random.Range(0f, 10f);
         if (num2 <= this.reset)
         {
             float num = 80f;

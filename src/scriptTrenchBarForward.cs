@@ -41,7 +41,7 @@ public class scriptTrenchBarForward : MonoBehaviour
     /// </summary>
     public virtual void ResetTrenchTurret()
     {
-        float num2 = UnityEngine.Random.Range((float)0, 10f);
+        float num2 = UnityEngine.Random.Range(0f, 10f);
         if (num2 <= this.reset)
         {
             float num = 84f;
