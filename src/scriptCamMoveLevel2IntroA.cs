@@ -19,21 +19,15 @@ public class scriptCamMoveLevel2IntroA : MonoBehaviour
 
     public virtual void Update()
     {
-        float minY = 0;
-        Vector3 position = default(Vector3);
-        float assignedY = 0;
-        Vector3 assignedPosition = default(Vector3);
-
         // 65.4 units per second on local x, about 458 units over 7 s, while pitching 2.25 degrees
         // per second; world y stays at -1.1 or above.
         transform.Translate(65.4f * Time.deltaTime, 0, 0);
         transform.Rotate(2.25f * Time.deltaTime, 0, 0);
         if (transform.position.y <= -1.1f)
         {
-            minY = -1.1f;
-            position = transform.position;
-            position.y = assignedY = minY;
-            assignedPosition = transform.position = position;
+            Vector3 position = transform.position;
+            position.y = -1.1f;
+            transform.position = position;
         }
     }
 }

@@ -29,21 +29,15 @@ public class scriptCamMoveLevel2IntroB : MonoBehaviour
 
     public virtual void Update()
     {
-        float minY = 0;
-        Vector3 position = default(Vector3);
-        float assignedY = 0;
-        Vector3 assignedPosition = default(Vector3);
-
         // Backs 60.25 units per second on local z and rolls 2.25 degrees per second; world y stays
         // at -1.1 or above.
         transform.Translate(0, 0, -60.25f * Time.deltaTime);
         transform.Rotate(0, 0, 2.25f * Time.deltaTime);
         if (transform.position.y <= -1.1f)
         {
-            minY = -1.1f;
-            position = transform.position;
-            position.y = assignedY = minY;
-            assignedPosition = transform.position = position;
+            Vector3 position = transform.position;
+            position.y = -1.1f;
+            transform.position = position;
         }
     }
 }

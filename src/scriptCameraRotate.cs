@@ -12,11 +12,9 @@ public class scriptCameraRotate : MonoBehaviour
 
     public virtual void Start()
     {
-        scriptCamAudio cameraAudio = null;
-
         Maincamera1.enabled = false;
         // Maincamera1 must carry a scriptCamAudio component.
-        cameraAudio = (scriptCamAudio)Maincamera1.GetComponent(typeof(scriptCamAudio));
+        scriptCamAudio cameraAudio = (scriptCamAudio)Maincamera1.GetComponent(typeof(scriptCamAudio));
         cameraAudio.AudioStop();
         camera2.enabled = true;
         // Near-zero time scale all but stops time-scaled motion while camera2 spins.
@@ -25,8 +23,6 @@ public class scriptCameraRotate : MonoBehaviour
 
     public virtual void Update()
     {
-        scriptCamAudio cameraAudio = null;
-
         // 10 degrees per frame, unscaled, so it still turns at near-zero time scale.
         transform.Rotate(0, 10, 0, Space.World);
         // rotation.y is a quaternion component; from no rotation it stays positive for about a
@@ -35,7 +31,7 @@ public class scriptCameraRotate : MonoBehaviour
         {
             Time.timeScale = 1;
             Maincamera1.enabled = true;
-            cameraAudio = (scriptCamAudio)Maincamera1.GetComponent(typeof(scriptCamAudio));
+            scriptCamAudio cameraAudio = (scriptCamAudio)Maincamera1.GetComponent(typeof(scriptCamAudio));
             if (!scriptMainMenu.muted)
             {
                 cameraAudio.AudioStart();

@@ -9,10 +9,8 @@ public class scriptCompanyLogo : MonoBehaviour
 
     public virtual void Awake()
     {
-        float frameRate = 60f;
-
         // Caps rendering at 60 frames per second.
-        Application.targetFrameRate = (int)frameRate;
+        Application.targetFrameRate = 60;
     }
 
     public virtual IEnumerator Start()

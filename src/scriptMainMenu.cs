@@ -16,8 +16,6 @@ public class scriptMainMenu : MonoBehaviour
 
 	public void OnGUI()	
 	{
-		bool MuteControl = true;
-		
 		GUI.skin.font = font;
 	
     	// The background fills the screen first so the logo and buttons draw over it.
@@ -27,7 +25,7 @@ public class scriptMainMenu : MonoBehaviour
 
 
 		// The icon shows the current state, muted giving the off icon.
-		if (muted == MuteControl)
+		if (muted)
 			SoundIcon = SoundIconOff;
 		else
 			SoundIcon = SoundIconOn;

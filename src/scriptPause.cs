@@ -13,14 +13,12 @@ public class scriptPause : MonoBehaviour
 	// Use this for initialization
 	public virtual void Start ()
 	{
-		bool MuteControl = true;
-		
 		// Applies the menu's mute choice, since the listener volume may reset on load.
 		gui = guiTexture;
 		Rect pos = new Rect(-215, -45, 80, 80);
 	    guiTexture.pixelInset = pos;
 		
-		if (scriptMainMenu.muted == MuteControl)
+		if (scriptMainMenu.muted)
 			AudioListener.volume = 0;
 
 	}

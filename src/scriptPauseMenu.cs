@@ -21,7 +21,6 @@ public class scriptPauseMenu : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        bool flag = true;
         GUI.skin.font = this.font;
         if (Application.loadedLevelName == "Level1")
         {
@@ -52,7 +51,7 @@ public class scriptPauseMenu : MonoBehaviour
         GUI.Box(new Rect(0, 0, 400, 350), string.Empty);
         // The icon is read from the shared muted flag each frame, so it stays correct if sound was
         // toggled elsewhere.
-        if (scriptMainMenu.muted == flag)
+        if (scriptMainMenu.muted)
         {
             this.SoundIcon = this.SoundIconOff;
         }

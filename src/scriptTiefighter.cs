@@ -43,14 +43,14 @@ public class scriptTiefighter : MonoBehaviour
             {
                 Vector3 from = this.target.position - this.TFTransform.position;
                 Vector3 to = this.TFTransform.forward;
-                double num = Vector3.Angle(from, to);
+                float angle = Vector3.Angle(from, to);
                 // Fires only within 50 units and 15 degrees of the nose, with a TFshoot percent
                 // chance per frame. The default of 1 gives roughly one shot per hundred in-range
                 // frames.
-                if (num < 15f)
+                if (angle < 15f)
                 {
-                    float num2 = UnityEngine.Random.Range(0f, 100f);
-                    if (num2 <= this.TFshoot)
+                    float roll = UnityEngine.Random.Range(0f, 100f);
+                    if (roll <= this.TFshoot)
                     {
                         UnityEngine.Object.Instantiate(this.TieFighterLasers, this.TieFighterLaserSocket.position, this.TieFighterLaserSocket.rotation);
                         AudioSource.PlayClipAtPoint(this.tieFighterLasers, this.TFTransform.position);
@@ -96,8 +96,7 @@ public class scriptTiefighter : MonoBehaviour
                     }
                     // A kill adds 500 more and one to the shared tie count.
                     SceneManager.score += 500;
-                    int num = SceneManager.ties + 1;
-                    SceneManager.ties = num;
+                    SceneManager.ties++;
                     // Only Level2 reports kills to the manager.
                     if (Application.loadedLevelName == "Level2")
                     {
@@ -135,17 +134,14 @@ public class scriptTiefighter : MonoBehaviour
     /// </summary>
     public virtual void ResetEnemy()
     {
-        float num = UnityEngine.Random.Range(-400f, -450f);
         Vector3 position = this.TFTransform.position;
-        position.z = num;
+        position.z = UnityEngine.Random.Range(-400f, -450f);
         this.TFTransform.position = position;
-        float num4 = UnityEngine.Random.Range(-100f, 100f);
         position = this.TFTransform.position;
-        position.x = num4;
+        position.x = UnityEngine.Random.Range(-100f, 100f);
         this.TFTransform.position = position;
-        float num6 = UnityEngine.Random.Range(10f, 70f);
         position = this.TFTransform.position;
-        position.y = num6;
+        position.y = UnityEngine.Random.Range(10f, 70f);
         this.TFTransform.position = position;
         this.exploding = false;
         this.Life = 30;

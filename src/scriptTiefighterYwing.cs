@@ -53,11 +53,11 @@ public class scriptTiefighterYwing : MonoBehaviour
             {
                 Vector3 from = this.target.position - this.TTransform.position;
                 Vector3 to = this.TTransform.forward;
-                double num = Vector3.Angle(from, to);
-                if (num < 15f)
+                float angle = Vector3.Angle(from, to);
+                if (angle < 15f)
                 {
-                    float num2 = UnityEngine.Random.Range(0f, 100f);
-                    if (num2 <= this.TFshoot)
+                    float roll = UnityEngine.Random.Range(0f, 100f);
+                    if (roll <= this.TFshoot)
                     {
                         UnityEngine.Object.Instantiate(this.TieFighterLasers, this.TieFighterLaserSocket.position, this.TieFighterLaserSocket.rotation);
                         AudioSource.PlayClipAtPoint(this.tieFighterLasers, this.TieFighterLaserSocket.position);
@@ -107,8 +107,7 @@ public class scriptTiefighterYwing : MonoBehaviour
                         UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TTransform.position, this.TTransform.rotation);
                     }
                     SceneManager component = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
-                    int num = SceneManager.ties + 1;
-                    SceneManager.ties = num;
+                    SceneManager.ties++;
                     SceneManager.score += 500;
                     this.ResetEnemy();
                 }
@@ -145,17 +144,14 @@ public class scriptTiefighterYwing : MonoBehaviour
         component.YwingTFKilled();
         // Respawn ranges: z far back, x within plus or minus 100, height from 10 to 70. Life
         // returns to 30.
-        float num = UnityEngine.Random.Range(-400f, -450f);
         Vector3 position = this.transform.position;
-        position.z = num;
+        position.z = UnityEngine.Random.Range(-400f, -450f);
         this.transform.position = position;
-        float num4 = UnityEngine.Random.Range(-100f, 100f);
         position = this.transform.position;
-        position.x = num4;
+        position.x = UnityEngine.Random.Range(-100f, 100f);
         this.transform.position = position;
-        float num6 = UnityEngine.Random.Range(10f, 70f);
         position = this.transform.position;
-        position.y = num6;
+        position.y = UnityEngine.Random.Range(10f, 70f);
         this.transform.position = position;
         this.exploding = false;
         this.Life = 30;

@@ -33,9 +33,8 @@ public class scriptTrench : MonoBehaviour
 
     public virtual void ResetTrench()
     {
-        float num = 95f;
         Vector3 position = this.TTransform.position;
-        position.z = num;
+        position.z = 95f;
         this.TTransform.position = position;
     }
 

@@ -32,9 +32,8 @@ public class scriptTrenchBack : MonoBehaviour
 
     public virtual void ResetTrench()
     {
-        float num = 95f;
         Vector3 position = this.TTransform.position;
-        position.z = num;
+        position.z = 95f;
         this.TTransform.position = position;
     }
 

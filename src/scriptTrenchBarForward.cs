@@ -30,8 +30,7 @@ public class scriptTrenchBarForward : MonoBehaviour
         // Adds 100 to the score on the frame it passes z -1 while the trench player is alive.
         if ((lastZ > -1f) && (this.TTransform.position.z <= -1f) && scriptXwingTrench.playerAlive)
         {
-            int num = SceneManager.score + 100;
-            SceneManager.score = num;
+            SceneManager.score += 100;
         }
     }
 
@@ -41,12 +40,10 @@ public class scriptTrenchBarForward : MonoBehaviour
     /// </summary>
     public virtual void ResetTrenchTurret()
     {
-        float num2 = UnityEngine.Random.Range(0f, 10f);
-        if (num2 <= this.reset)
+        if (UnityEngine.Random.Range(0f, 10f) <= this.reset)
         {
-            float num = 84f;
             Vector3 position = this.TTransform.position;
-            position.z = num;
+            position.z = 84f;
             this.TTransform.position = position;
         }
     }
