@@ -17,10 +17,10 @@ public class scriptPortDistance : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        GameObject obj2 = GameObject.FindWithTag("ExhaustPort");
-        if (obj2)
+        GameObject port = GameObject.FindWithTag("ExhaustPort");
+        if (port)
         {
-            this.dist = Vector3.Distance(this.transform.position, obj2.transform.position);
+            this.dist = Vector3.Distance(this.transform.position, port.transform.position);
         }
     }
 

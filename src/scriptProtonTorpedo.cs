@@ -36,8 +36,8 @@ public class scriptProtonTorpedo : MonoBehaviour
     {
         if (other.gameObject.tag == "ExhaustPortBlow")
         {
-            SceneManager component = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
-            component.Win();
+            SceneManager manager = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
+            manager.Win();
             UnityEngine.Object.Destroy(this.gameObject);
         }
     }

@@ -68,10 +68,10 @@ public class scriptTiefighter : MonoBehaviour
     {
         if (this.playerAlive)
         {
-            SceneManager component = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
+            SceneManager manager = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
             if ((other.gameObject.tag == "Xwing") && !this.exploding)
             {
-                component.CollisionShield();
+                manager.CollisionShield();
                 this.Life -= 15;
                 if (this.Life <= 0)
                 {
@@ -100,7 +100,7 @@ public class scriptTiefighter : MonoBehaviour
                     // Only Level2 reports kills to the manager.
                     if (Application.loadedLevelName == "Level2")
                     {
-                        component.TFKilled();
+                        manager.TFKilled();
                     }
                     this.ResetEnemy();
                 }

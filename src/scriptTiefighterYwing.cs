@@ -77,10 +77,10 @@ public class scriptTiefighterYwing : MonoBehaviour
             {
                 UnityEngine.Object.Instantiate(this.DamageFX, this.TTransform.position, this.TTransform.rotation);
                 AudioSource.PlayClipAtPoint(this.DamageFXAudio, this.TTransform.position);
-                SceneManager component = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
+                SceneManager manager = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
                 // A ram drains the player's shield through the manager before this fighter loses
                 // 15 life.
-                component.CollisionShield();
+                manager.CollisionShield();
                 this.Life -= 15;
                 if (this.Life <= 0)
                 {
@@ -106,7 +106,7 @@ public class scriptTiefighterYwing : MonoBehaviour
                     {
                         UnityEngine.Object.Instantiate(this.ExplodedTieF, this.TTransform.position, this.TTransform.rotation);
                     }
-                    SceneManager component = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
+                    SceneManager manager = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
                     SceneManager.ties++;
                     SceneManager.score += 500;
                     this.ResetEnemy();
@@ -140,8 +140,8 @@ public class scriptTiefighterYwing : MonoBehaviour
     /// </summary>
     public virtual void ResetEnemy()
     {
-        SceneManager component = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
-        component.YwingTFKilled();
+        SceneManager manager = (SceneManager)this.managerObject.GetComponent(typeof(SceneManager));
+        manager.YwingTFKilled();
         // Respawn ranges: z far back, x within plus or minus 100, height from 10 to 70. Life
         // returns to 30.
         Vector3 position = this.transform.position;

@@ -30,8 +30,8 @@ public class scriptTrenchBarControl : MonoBehaviour
     /// </summary>
     public virtual void StopTurrets()
     {
-        scriptDSTurretTrench component = (scriptDSTurretTrench)this.TurretObject.GetComponent(typeof(scriptDSTurretTrench));
-        component.reset = 0;
+        scriptDSTurretTrench turret = (scriptDSTurretTrench)this.TurretObject.GetComponent(typeof(scriptDSTurretTrench));
+        turret.reset = 0;
     }
 
     public virtual void StopTrenchBars()

@@ -62,7 +62,7 @@ public class scriptXwingOpen : MonoBehaviour
 	{	
 		// SceneManager is read statically for lives and the score keys. This lookup is the only
 		// place the component is fetched in Start.
-		SceneManager spawnTimes = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
+		SceneManager manager = (SceneManager)managerObject.GetComponent(typeof(SceneManager));
 		
 		Light flare1 = GameObject.Find("EngineFlare1").light;
 		Light flare2 = GameObject.Find("EngineFlare2").light;
